@@ -163,7 +163,7 @@ public class BattleManager : MonoBehaviour
 
     [System.Obsolete]
     void inflictDamage() {
-        camera.GetComponent<ShakeBehavior>().TriggerShake();
+        camera.GetComponent<ShakeBehavior2>().TriggerShake();
         int laneIndex = curAttacker.GetComponent<CardData>().lanePos;
         // Placeholder that is replaced once a live target is found; the new object stays in the
         // scene.

@@ -180,7 +180,7 @@ public class bossManager : MonoBehaviour
     [Obsolete]
     private void inflictDamage()
     {
-        camera.GetComponent<ShakeBehavior>().TriggerShake();
+        camera.GetComponent<ShakeBehavior2>().TriggerShake();
         int lanePos = curAttacker.GetComponent<CardData>().lanePos;
 
         //Match Card to their lane, then apply the damage
