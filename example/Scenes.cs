@@ -43,6 +43,9 @@ public static class Scenes
         EngineLoop.RegisterScene("boss", () => Fight(true));
         EngineLoop.RegisterScene("looting", Looting);
         EngineLoop.RegisterScene("Merge", Merge);
+        EngineLoop.RegisterScene("Shop", Shop);
+        EngineLoop.RegisterScene("buffs", Buffs);
+        EngineLoop.RegisterScene("Tribute", Tribute);
         EngineLoop.RegisterScene("GameOver", End);
         EngineLoop.RegisterScene("YouWin", End);
     }
@@ -325,6 +328,65 @@ public static class Scenes
         drop.ValTextPrefab = valText;
         merge.allyObject = ally.gameObject;
         merge.enemyObject = drop.gameObject;
+    }
+
+    /// <summary>
+    /// A shop item: a button with a UI Text child for its name and a TextMesh child for its price.
+    /// </summary>
+    static GameObject Item<T>(string name, float x, Action handler) where T : Component, new()
+    {
+        GameObject item = Button(name, handler);
+        item.transform.position = new Vector3(x, 2, 0);
+        item.AddComponent<T>();
+        Child(item, "Label", 0.3f).AddComponent<Text>();
+        Child(item, "Price", -0.3f).AddComponent<TextMesh>();
+        return item;
+    }
+
+    static void Shop()
+    {
+        GameObject manager = Manager();
+        ShopManager shop = manager.AddComponent<ShopManager>();
+        Stats(manager, true, false);
+        LootManager loot = manager.AddComponent<LootManager>();
+        shop.cardList = loot.allyCard = Allies("Card", manager, Place("Marker", 0, 200));
+        shop.buttons = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            shop.buttons[i] = Item<shopButton>("Item" + (i + 1), laneX[i], shop.shopClick);
+        }
+        shop.speechBubble = Speech("Speech", 4);
+        Button("Leave", shop.returnFromShop);
+    }
+
+    static void Buffs()
+    {
+        GameObject manager = Manager();
+        buffmanager buffs = manager.AddComponent<buffmanager>();
+        Stats(manager, false, true);
+        buffs.buttons = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            buffs.buttons[i] = Item<buffbutton>("Buff" + (i + 1), laneX[i], buffs.shopClick);
+        }
+        Button("Back", buffs.returnFromShop);
+    }
+
+    static void Tribute()
+    {
+        GameObject manager = Manager();
+        TributeManager altar = manager.AddComponent<TributeManager>();
+        altar.cardList = Allies("Card", manager, null);
+        altar.buttons = new GameObject[3];
+        for (int lane = 1; lane <= 3; lane++)
+        {
+            altar.buttons[lane - 1] = Button("Lane" + lane, altar.onClick);
+            altar.buttons[lane - 1].AddComponent<tributeButton>().lane = lane;
+        }
+        altar.leaveButton = Button("Leave", altar.returnFromAltar);
+        altar.leaveButton.SetActive(false);
+        altar.speechText = Speech("Speech", 4);
+        altar.speechText2 = Speech("Speech2", 3);
     }
 
     /// <summary>
