@@ -2,7 +2,7 @@
 // drawn or heard; each keeps the state that the scripts set and read.
 namespace UnityEngine
 {
-    public class Camera : Behaviour
+    public class Camera : Component
     {
         /// <summary>
         /// The active camera tagged MainCamera.
@@ -29,7 +29,7 @@ namespace UnityEngine
     {
     }
 
-    public class Animator : Behaviour
+    public class Animator : Component
     {
         public RuntimeAnimatorController runtimeAnimatorController;
     }
@@ -54,7 +54,7 @@ namespace UnityEngine
         }
     }
 
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public bool isPlaying { get; private set; }
 

@@ -24,7 +24,7 @@ namespace UnityEngine
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Routine> routines = new List<Routine>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
-        internal static int frameCount;
+        static int frameCount;
         internal static int sceneIndex = -1;
         internal static string pendingScene;
 
@@ -145,7 +145,7 @@ namespace UnityEngine
         {
             foreach (Component component in target.components.ToArray())
             {
-                if (component is MonoBehaviour behaviour && behaviour.enabled)
+                if (component is MonoBehaviour behaviour)
                 {
                     Call(behaviour, message);
                 }
@@ -295,7 +295,7 @@ namespace UnityEngine
 
         static bool IsLive(MonoBehaviour behaviour)
         {
-            return behaviour.enabled && !behaviour.gameObject.destroyed && behaviour.gameObject.activeInHierarchy;
+            return !behaviour.gameObject.destroyed && behaviour.gameObject.activeInHierarchy;
         }
 
         static void WakeBehaviour(MonoBehaviour behaviour)

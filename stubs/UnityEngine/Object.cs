@@ -45,7 +45,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal int sceneIndex;
         internal bool destroyed;
-        bool activeSelfValue = true;
+        internal bool activeSelf = true;
 
         public string tag = "Untagged";
         public Transform transform { get; }
@@ -71,20 +71,18 @@ namespace UnityEngine
             }
         }
 
-        public bool activeSelf { get { return activeSelfValue; } }
-
         public bool activeInHierarchy
         {
-            get { return activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+            get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
 
-        public bool active { get { return activeSelfValue; } set { SetActive(value); } }
+        public bool active { set { SetActive(value); } }
 
         public Scene scene { get { return new Scene(sceneIndex); } }
 
         public void SetActive(bool value)
         {
-            activeSelfValue = value;
+            activeSelf = value;
         }
 
         public T AddComponent<T>() where T : Component, new()
@@ -180,11 +178,6 @@ namespace UnityEngine
             return gameObject.GetComponent(type);
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            return gameObject.GetComponentInChildren<T>();
-        }
-
         /// <summary>
         /// Instantiate's copy of this component's field values onto another object.
         /// </summary>
@@ -197,12 +190,7 @@ namespace UnityEngine
         }
     }
 
-    public class Behaviour : Component
-    {
-        public bool enabled { get; set; } = true;
-    }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         internal bool awoken;
         internal bool started;

@@ -11,8 +11,6 @@ namespace UnityEngine
         /// Every frame lasts the same 1/60 s.
         /// </summary>
         public static float deltaTime { get { return EngineLoop.deltaTime; } }
-
-        public static float time { get { return EngineLoop.frameCount * EngineLoop.deltaTime; } }
     }
 
     public static class Debug

@@ -5,12 +5,12 @@ using System.Collections.Generic;
 
 namespace UnityEngine.UI
 {
-    public class Text : Behaviour
+    public class Text : Component
     {
         public string text = "";
     }
 
-    public class Button : Behaviour
+    public class Button : Component
     {
         public bool interactable = true;
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
