@@ -66,33 +66,4 @@ public class LootTests
         Assert.Equal(1, PlayerManager.stage);
         Assert.Equal(1, EnemyManager.roomcount);
     }
-
-    [Fact]
-    public void OneMusicObjectLastsAndTheScenesStopAndStartIt()
-    {
-        Play.NewRun();
-        GameObject music = GameObject.FindGameObjectWithTag("Music");
-        Play.Load("About");
-        Play.Load("MainMenu");
-        Assert.Equal(new[] { music }, GameObject.FindGameObjectsWithTag("Music"));
-        AudioSource sound = music.GetComponent<AudioSource>();
-        Assert.True(sound.isPlaying);
-        Play.Load("Battle");
-        Assert.False(sound.isPlaying);
-        Play.Load("GameOver");
-        Assert.True(sound.isPlaying);
-        Play.Load("boss");
-        Assert.False(sound.isPlaying);
-        Play.Load("Menu");
-        Assert.True(sound.isPlaying);
-    }
-
-    [Fact]
-    public void MainMenuPutsTheDecksStatsBackToTheirChoices()
-    {
-        Play.NewRun();
-        PlayerManager.playerDeck = new List<AllyCard> { new AllyCard("skelesword", 9, 9, 9), new AllyCard("skull", 1, 1, 1), new AllyCard("skeleton", 5, 5, 5) };
-        Play.Load("MainMenu");
-        Assert.Equal(new[] { "skelesword 2/1/2", "skull 3/2/3", "skeleton 1/1/1" }, PlayerManager.playerDeck.ConvertAll(Play.Stats));
-    }
 }

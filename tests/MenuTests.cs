@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -153,5 +154,34 @@ public class MenuTests
         Play.NewRun("Menu");
         Assert.Contains("no Boost here", Play.Do("click Boost", "click Boost"));
         Assert.All(PlayerManager.playerDeck, card => Assert.Equal(11, card.atkVal));
+    }
+
+    [Fact]
+    public void OneMusicObjectLastsAndTheScenesStopAndStartIt()
+    {
+        Play.NewRun();
+        GameObject music = GameObject.FindGameObjectWithTag("Music");
+        Play.Load("About");
+        Play.Load("MainMenu");
+        Assert.Equal(new[] { music }, GameObject.FindGameObjectsWithTag("Music"));
+        AudioSource sound = music.GetComponent<AudioSource>();
+        Assert.True(sound.isPlaying);
+        Play.Load("Battle");
+        Assert.False(sound.isPlaying);
+        Play.Load("GameOver");
+        Assert.True(sound.isPlaying);
+        Play.Load("boss");
+        Assert.False(sound.isPlaying);
+        Play.Load("Menu");
+        Assert.True(sound.isPlaying);
+    }
+
+    [Fact]
+    public void MainMenuPutsTheDecksStatsBackToTheirChoices()
+    {
+        Play.NewRun();
+        PlayerManager.playerDeck = new List<AllyCard> { new AllyCard("skelesword", 9, 9, 9), new AllyCard("skull", 1, 1, 1), new AllyCard("skeleton", 5, 5, 5) };
+        Play.Load("MainMenu");
+        Assert.Equal(new[] { "skelesword 2/1/2", "skull 3/2/3", "skeleton 1/1/1" }, PlayerManager.playerDeck.ConvertAll(Play.Stats));
     }
 }
