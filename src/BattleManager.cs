@@ -104,23 +104,23 @@ public class BattleManager : MonoBehaviour
                 if (GameOver == 2)
                 {
                     // This branch runs every frame after the battle ends, so sfx keeps the sound
-                    // from restarting; the coroutine is still started again each frame.
+                    // and the coroutine to a single start.
                     if(sfx == false) {
                         win.Play();
                         sfx = true;
+                        StartCoroutine(goToLootScene());
                     }
-                    StartCoroutine(goToLootScene());
                 }
                 else {
                     if(sfx == false) 
                     {
                         lose.Play();
                         sfx = true;
+                        StartCoroutine(goToLoseScene());
                     }
                     PlayerManager.stage = 0;
                     EnemyManager.roomcount = 0;
                     PlayerManager.Gold = 0;
-                    StartCoroutine(goToLoseScene());
                 }
             }
         }
@@ -165,9 +165,8 @@ public class BattleManager : MonoBehaviour
     void inflictDamage() {
         camera.GetComponent<ShakeBehavior2>().TriggerShake();
         int laneIndex = curAttacker.GetComponent<CardData>().lanePos;
-        // Placeholder that is replaced once a live target is found; the new object stays in the
-        // scene.
-        GameObject targets = new GameObject();
+        // Set once a live target is found.
+        GameObject targets = null;
         bool hasTarget = false;
         
         if(curAttacker.GetComponent<CardData>().isAlly){
@@ -222,10 +221,9 @@ public class BattleManager : MonoBehaviour
             }
         }
 
-        // Enemy attacks come from above, so the spark is turned and placed one unit below the
-        // attacker.
+        // Enemy attacks come from above, so the spark, already turned by activateParticle, is
+        // placed one unit below the attacker.
         if(!curAttacker.GetComponent<CardData>().isAlly){
-            spark.transform.Rotate(new Vector3(0, 0, 180));
             spark.transform.position = new Vector3(curAttacker.transform.position.x, curAttacker.transform.position.y - 1, spark.transform.position.z);    
         }
 

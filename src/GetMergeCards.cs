@@ -71,10 +71,6 @@ public class GetMergeCards : MonoBehaviour
             spark.transform.position = new Vector3(spark.transform.position.x, spark.transform.position.y, -1.5f);
             camera.GetComponent<ShakeBehavior2>().TriggerShake();
             shook = true;
-        }
-
-        if (shook)
-        {
             StartCoroutine(shakeAndLoad());
         }
 

@@ -81,13 +81,12 @@ public class TributeManager : MonoBehaviour
                 buffType = "ATTACK";
                 break;
             case 1: //defence debuff
-                // The deck's defence never drops below 1, yet the displayed defNum always drops,
-                // so the two can differ.
+                // Defence never drops below 1, on the deck or on the card.
                 if(PlayerManager.playerDeck[lane - 1].defVal > 1)
                 {
                     PlayerManager.playerDeck[lane - 1].defVal -= 1;
+                    targetObject.GetComponent<CardData>().defNum += -1;
                 }               
-                targetObject.GetComponent<CardData>().defNum += -1;
                 targetObject.GetComponent<CardData>().defValText.GetComponent<TextMesh>().text =
                targetObject.GetComponent<CardData>().defNum.ToString();
                 targetObject.GetComponent<CardData>().defValText.GetComponent<TextMesh>().color = Color.red;

@@ -108,7 +108,7 @@ public class bossManager : MonoBehaviour
         if (GameOver == 1 || GameOver == 2)
         {
             // Waits until the current lunge finishes before switching scenes. sfx keeps the win or
-            // lose sound to one play, but the coroutine is started again on every later frame.
+            // lose sound to one play and its coroutine to one start.
             if (moveCard == false)
             {
                 startAttacking = false;
@@ -117,15 +117,13 @@ public class bossManager : MonoBehaviour
                 {
                     PlayerManager.stage = 0;
                     EnemyManager.roomcount = 0;
-                    if (!sfx) { win.Play(); sfx = true; }
-                    StartCoroutine(goToLootScene());
+                    if (!sfx) { win.Play(); sfx = true; StartCoroutine(goToLootScene()); }
                 }
                 else
                 {
                     PlayerManager.stage = 0;
                     EnemyManager.roomcount = 0;
-                    if (!sfx) { lose.Play(); sfx = true; }
-                    StartCoroutine(goToLoseScene());
+                    if (!sfx) { lose.Play(); sfx = true; StartCoroutine(goToLoseScene()); }
                 }
             }
         }
@@ -185,7 +183,7 @@ public class bossManager : MonoBehaviour
 
         //Match Card to their lane, then apply the damage
 
-        GameObject dmgTarget = new GameObject();
+        GameObject dmgTarget = null;
         bool targetFound = false;
 
         if (curAttacker.GetComponent<CardData>().isAlly)
@@ -237,11 +235,9 @@ public class bossManager : MonoBehaviour
             }
         }
 
-        //Make Spark Flip
+        //Move Spark Below The Attacker, activateParticle has already flipped it
         if (!curAttacker.GetComponent<CardData>().isAlly)
         {
-            //Flip the Sprite to Match the other Direction
-            spark.transform.Rotate(new Vector3(0, 0, 180));
             spark.transform.position = new Vector3(curAttacker.transform.position.x, curAttacker.transform.position.y - 1, spark.transform.position.z);
         }
 

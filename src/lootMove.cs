@@ -24,9 +24,8 @@ public class lootMove : MonoBehaviour
             // Speed grows by at most 1 per frame, whatever the frame time.
             speed += Mathf.Min(accel * Time.deltaTime, 1f);
 
-            // The step is scaled by target's world position, so the direction follows that vector
-            // rather than the path to it.
-            transform.Translate(target.transform.position * speed * Time.deltaTime);
+            // Steps straight toward the target and stops on it.
+            transform.position = Vector3.MoveTowards(transform.position, target.transform.position, speed * Time.deltaTime);
 
         }
 

@@ -62,6 +62,7 @@ public class LootTests
         Assert.NotEqual(new Vector3(0, 0, 0), Camera.main.transform.position);
         Play.Do("wait 2.9");
         Assert.Equal("Merge", Play.Scene);
+        Assert.Equal(1, Play.Coroutines(Play.Get<GetMergeCards>("Manager")));
         Play.Until(() => Play.Scene == "Menu", 0.2f);
         Assert.Equal(1, PlayerManager.stage);
         Assert.Equal(1, EnemyManager.roomcount);

@@ -1,6 +1,9 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -87,6 +90,15 @@ static class Play
             EngineLoop.Frame();
         }
         Assert.True(condition(), "still in " + Scene);
+    }
+
+    /// <summary>
+    /// How many coroutines of the behaviour the engine still holds.
+    /// </summary>
+    public static int Coroutines(MonoBehaviour owner)
+    {
+        IEnumerable routines = (IEnumerable)typeof(EngineLoop).GetField("routines", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        return routines.Cast<object>().Count(r => r.GetType().GetField("owner").GetValue(r) == owner);
     }
 
     public static T Get<T>(string name)

@@ -102,9 +102,9 @@ public class ShopTests
         Play.Do("click Lane2");
         CardData card = Play.Card("Card2");
         bool gained = Said("Speech") == "Success! you gain";
-        Assert.Equal(gained ? 5 : 2, card.atkNum + card.defNum + card.initNum);
+        Assert.Equal(gained ? 5 : Said("Speech2") == "DEFENSE" ? 3 : 2, card.atkNum + card.defNum + card.initNum);
         Assert.Contains(Said("Speech2"), new[] { "ATTACK", "DEFENSE", "INITIATIVE" });
-        TextMesh changed = new[] { card.atkValText, card.defValText, card.initValText }.Select(t => t.GetComponent<TextMesh>()).Single(t => t.text != "1");
+        TextMesh changed = new[] { card.atkValText, card.defValText, card.initValText }.Select(t => t.GetComponent<TextMesh>()).Single(t => !t.color.Equals(Color.white));
         Assert.Equal(gained ? Color.green : Color.red, changed.color);
         Assert.Null(GameObject.Find("Lane1"));
         Play.Do("click Leave");
@@ -125,8 +125,8 @@ public class ShopTests
             CardData card = Play.Card("Card" + lane);
             AllyCard deck = PlayerManager.playerDeck[lane - 1];
             bool gained = Said("Speech") == "Success! you gain";
-            Assert.Equal(gained ? 5 : 2, card.atkNum + card.defNum + card.initNum);
-            Assert.Equal(gained ? 5 : card.defNum == 0 ? 3 : 2, Sum(deck));
+            Assert.Equal(gained ? 5 : Said("Speech2") == "DEFENSE" ? 3 : 2, Sum(deck));
+            Assert.Equal(Sum(deck), card.atkNum + card.defNum + card.initNum);
             Assert.True(deck.defVal >= 1);
             Assert.Equal(6, PlayerManager.playerDeck.Where(c => c != deck).Sum(Sum));
             seen.Add(Said("Speech2") + gained);
