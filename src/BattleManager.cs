@@ -69,13 +69,9 @@ public class BattleManager : MonoBehaviour
         }catch{
 
         }
-        int i = 0;
-
         // Splits cards by the isAlly flag; the counts become the living totals that inflictDamage
         // decrements.
         foreach(GameObject card in prefab){
-            i++;
-
             if(card.GetComponent<CardData>().isAlly){
                 this.allyArray[allyIndex] = card;
                 allyIndex++;
@@ -396,16 +392,6 @@ public class BattleManager : MonoBehaviour
     }
 
     void battleOrder() {
-        GameObject[] allyArr = new GameObject[3];
-        GameObject[] enemyArr = new GameObject[3];
-        allyArr[0] = prefab[0];
-        allyArr[1] = prefab[1];
-        allyArr[2] = prefab[2];
-
-        enemyArr[0] = prefab[3];
-        enemyArr[1] = prefab[4];
-        enemyArr[2] = prefab[5];
-
         // Sorts by ascending initiative, then reverses so the highest initiative attacks first.
         // Equal values compare as -1, so the order among ties is not fixed.
         System.Array.Sort(prefab, (e1, e2) => e1.GetComponent<CardData>().initNum != e2.GetComponent<CardData>().initNum

@@ -281,7 +281,7 @@ public class CardData : MonoBehaviour
             defValText = Instantiate(ValTextPrefab, new Vector3(this.transform.position.x - 0.066F, this.transform.position.y - 1, -2), Quaternion.identity);
             initValText = Instantiate(ValTextPrefab, new Vector3(this.transform.position.x + 0.473F, this.transform.position.y - 1, -2), Quaternion.identity);
             cardValText = Instantiate(ValTextPrefab, new Vector3(this.transform.position.x + 0.025F, this.transform.position.y + 1.058F, -2), Quaternion.identity);
-            spriteImage = Instantiate(manager.GetComponent<PlayerManager>().spriteList[getSpriteIndex], new Vector3(this.transform.position.x, this.transform.position.y, -2), Quaternion.identity) as GameObject;
+            spriteImage = Instantiate(manager.GetComponent<PlayerManager>().spriteList[getSpriteIndex], new Vector3(this.transform.position.x, this.transform.position.y, -2), Quaternion.identity);
             spriteImage.transform.parent = this.transform;
         }
         else {
@@ -289,7 +289,7 @@ public class CardData : MonoBehaviour
             defValText = Instantiate(ValTextPrefab, new Vector3(this.transform.position.x - 0.07F, this.transform.position.y - 1.28F, -2), Quaternion.identity);
             initValText = Instantiate(ValTextPrefab, new Vector3(this.transform.position.x + 0.8F, this.transform.position.y - 1.28F, -2), Quaternion.identity);
             cardValText = Instantiate(ValTextPrefab, new Vector3(this.transform.position.x + 0.003571425F, this.transform.position.y + 1.29F, -2), Quaternion.identity);
-            spriteImage = Instantiate(manager.GetComponent<PlayerManager>().spriteList[getSpriteIndex], new Vector3(this.transform.position.x + 0.025F, this.transform.position.y, -2), Quaternion.identity) as GameObject;
+            spriteImage = Instantiate(manager.GetComponent<PlayerManager>().spriteList[getSpriteIndex], new Vector3(this.transform.position.x + 0.025F, this.transform.position.y, -2), Quaternion.identity);
             spriteImage.transform.parent = this.transform;
         }
 
@@ -303,12 +303,9 @@ public class CardData : MonoBehaviour
         initValText.transform.parent = this.transform;
 
         // Copies the bonuses from PlayerManager to importStatic, which updateLaneBuff reads later.
-        int atkLaneBuf = PlayerManager.lanebuffs[0]; //Set Lane Buffs
-        int defLaneBuf = PlayerManager.lanebuffs[1];
-        int initLaneBuf = PlayerManager.lanebuffs[2];
-        playerDeckManager.GetComponent<importStatic>().atkLaneBuf = atkLaneBuf;
-        playerDeckManager.GetComponent<importStatic>().defLaneBuf = defLaneBuf;
-        playerDeckManager.GetComponent<importStatic>().initLaneBuf = initLaneBuf;
+        playerDeckManager.GetComponent<importStatic>().atkLaneBuf = PlayerManager.lanebuffs[0]; //Set Lane Buffs
+        playerDeckManager.GetComponent<importStatic>().defLaneBuf = PlayerManager.lanebuffs[1];
+        playerDeckManager.GetComponent<importStatic>().initLaneBuf = PlayerManager.lanebuffs[2];
         // Lane bonuses apply only to ally cards in battle; any lane other than 1 or 2 gets the
         // initiative bonus.
         if (inBattle && isAlly) { 

@@ -90,7 +90,7 @@ public class CardDataSelect : MonoBehaviour
 
         // Labels use the same offsets as ordinary battle cards and are parented so they move with
         // the card.
-        spriteImage = Instantiate(manager.GetComponent<PlayerManager>().spriteList[getSpriteIndex], new Vector3(this.transform.position.x, this.transform.position.y, -2), Quaternion.identity) as GameObject;
+        spriteImage = Instantiate(manager.GetComponent<PlayerManager>().spriteList[getSpriteIndex], new Vector3(this.transform.position.x, this.transform.position.y, -2), Quaternion.identity);
         spriteImage.transform.parent = this.transform;
         atkValText = Instantiate(ValTextPrefab, new Vector3(this.transform.position.x - 0.65F, this.transform.position.y - 1, -2), Quaternion.identity);
         defValText = Instantiate(ValTextPrefab, new Vector3(this.transform.position.x - 0.066F, this.transform.position.y - 1, -2), Quaternion.identity);

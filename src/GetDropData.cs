@@ -56,11 +56,8 @@ public class GetDropData : MonoBehaviour
         else { cardName = "wut"; }
 
         GameObject valueText;
-        var xval = transform.position.x + 0.025;
-        var yval = transform.position.y + 1.058;
-        var zval = -2f;
 
-        valueText = Instantiate(ValTextPrefab, new Vector3((float)xval, (float)yval, zval), Quaternion.identity);
+        valueText = Instantiate(ValTextPrefab, new Vector3(transform.position.x + 0.025f, transform.position.y + 1.058f, -2), Quaternion.identity);
         valueText.GetComponent<TextMesh>().text = cardName;
         var drop = 0;
         // dropList holds atk at index 0, def at 1 and init at 2. Any other name falls back to 0.

@@ -18,7 +18,6 @@ public class SelectManager : MonoBehaviour
         // The clicked button's lane value is an index into playerchoice, not a lane.
         int num = EventSystem.current.currentSelectedGameObject.GetComponent<shopButton>().lane;
         AllyCard changeIntoCard = PlayerManager.playerchoice[num];
-        AllyCard emptyCard = new AllyCard("skeleton", 3, 1, 1);
         // Without a selected ally nothing changes.
         if (checkTarget())
         {

@@ -75,27 +75,25 @@ public class ShopManager : MonoBehaviour
 
     private void incStat(string operation)
     {
-        int cardID = targetObject.GetComponent<CardData>().id;
-        AllyCard testing = new AllyCard("skeleton", 3, 1, 5);
         // The deck entry is chosen by the card's lanePos, which is 1-based; lanePos 1 maps to
         // playerDeck[0].
-        testing = PlayerManager.playerDeck[targetObject.GetComponent<CardData>().lanePos - 1];
+        AllyCard currentAlly = PlayerManager.playerDeck[targetObject.GetComponent<CardData>().lanePos - 1];
         // Both the deck card and the displayed CardData are raised, so the change persists past
         // this scene and shows at once.
         switch (operation)
         {
             case "ATK Increase":
-                testing.atkVal++;
+                currentAlly.atkVal++;
                 targetObject.GetComponent<CardData>().atkNum++;
                 targetObject.GetComponent<CardData>().atkValText.GetComponent<TextMesh>().text = targetObject.GetComponent<CardData>().atkNum.ToString();
                 break;
             case "DEF Increase":
-                testing.defVal++;
+                currentAlly.defVal++;
                 targetObject.GetComponent<CardData>().defNum++;
                 targetObject.GetComponent<CardData>().defValText.GetComponent<TextMesh>().text = targetObject.GetComponent<CardData>().defNum.ToString();
                 break;
             case "INIT Increase":
-                testing.initVal++;
+                currentAlly.initVal++;
                 targetObject.GetComponent<CardData>().initNum++;
                 targetObject.GetComponent<CardData>().initValText.GetComponent<TextMesh>().text = targetObject.GetComponent<CardData>().initNum.ToString();
                 break;

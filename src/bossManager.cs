@@ -77,13 +77,10 @@ public class bossManager : MonoBehaviour
 
         //Ally List goes from Far lane closest to camera --> close lane farthest from camera
         //Enemy List goes from Far Lane closest to camera --> close lane farthest from camera
-        int index = 0;
         // Splits cards into ally and enemy arrays of six; more than six of either side would
         // overflow them.
         foreach (GameObject card in prefab)
         {
-
-            index++;
             if (card.GetComponent<CardData>().isAlly == true)
             {
                 allyArray[allyIndex] = card;
@@ -259,23 +256,20 @@ public class bossManager : MonoBehaviour
                 // Attack or defense steal a third, rounded up: 7 gives 3, 9 gives 3, 10 gives 4.
                 int stolenStat = (int)Math.Ceiling((double)totalAtk / 3);
                 curAttacker.GetComponent<CardData>().atkNum += stolenStat;
-                int textNum = curAttacker.GetComponent<CardData>().atkNum;
-                curAttacker.GetComponent<CardData>().atkValText.GetComponent<TextMesh>().text = textNum.ToString();
+                curAttacker.GetComponent<CardData>().atkValText.GetComponent<TextMesh>().text = curAttacker.GetComponent<CardData>().atkNum.ToString();
             }
             else if (highestStat == 3)
             {
                 // Initiative steals only a fifth, rounded up: 12 gives 3.
                 int stolenStat = (int)Math.Ceiling((double)totalInit / 5);
                 curAttacker.GetComponent<CardData>().initNum += stolenStat;
-                int textNum = curAttacker.GetComponent<CardData>().initNum;
-                curAttacker.GetComponent<CardData>().initValText.GetComponent<TextMesh>().text = textNum.ToString();
+                curAttacker.GetComponent<CardData>().initValText.GetComponent<TextMesh>().text = curAttacker.GetComponent<CardData>().initNum.ToString();
             }
             else if (highestStat == 2)
             {
                 int stolenStat = (int)Math.Ceiling((double)totalDef / 3);
                 curAttacker.GetComponent<CardData>().defNum += stolenStat;
-                int textNum = curAttacker.GetComponent<CardData>().defNum;
-                curAttacker.GetComponent<CardData>().defValText.GetComponent<TextMesh>().text = textNum.ToString();
+                curAttacker.GetComponent<CardData>().defValText.GetComponent<TextMesh>().text = curAttacker.GetComponent<CardData>().defNum.ToString();
             }
         }
 
@@ -549,17 +543,8 @@ public class bossManager : MonoBehaviour
     }
     private void battleOrder()
     {
-        GameObject[] allys = new GameObject[3];
-        GameObject[] enemies = new GameObject[1];
-
-        // Sorting later reorders prefab itself, so card order from here on follows initiative
-        // rather than lanes.
-        allys[0] = prefab[0];
-        allys[1] = prefab[1];
-        allys[2] = prefab[2];
-
-        enemies[0] = prefab[3];
-
+        // Sorting reorders prefab itself, so card order from here on follows initiative rather
+        // than lanes.
         //From highest to lowest initiative
         Array.Sort(prefab, (e1, e2) => e1.GetComponent<CardData>().initNum.CompareTo(e2.GetComponent<CardData>().initNum));
         // Sort is ascending; reversing it makes the highest initiative go first.
