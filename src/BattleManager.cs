@@ -162,7 +162,7 @@ public class BattleManager : MonoBehaviour
         camera.GetComponent<ShakeBehavior2>().TriggerShake();
         int laneIndex = curAttacker.GetComponent<CardData>().lanePos;
         // Set once a live target is found.
-        GameObject targets = null;
+        GameObject dmgTarget = null;
         bool hasTarget = false;
         
         if(curAttacker.GetComponent<CardData>().isAlly){
@@ -185,7 +185,7 @@ public class BattleManager : MonoBehaviour
                     }
                     else
                     {
-                        targets = enemyCard;
+                        dmgTarget = enemyCard;
                         hasTarget = true;
                     }
                 }
@@ -209,7 +209,7 @@ public class BattleManager : MonoBehaviour
                         }
                         else
                         {
-                        targets = allyCard;
+                        dmgTarget = allyCard;
                             hasTarget = true;
                         }
                     }
@@ -225,13 +225,13 @@ public class BattleManager : MonoBehaviour
 
 
         int atkNumber = curAttacker.GetComponent<CardData>().atkNum;
-        int defNumber = targets.GetComponent<CardData>().defNum;
+        int defNumber = dmgTarget.GetComponent<CardData>().defNum;
         // Damage is attack minus the target's defence value; defence is both armour and health.
         // For example 5 defence hit by 3 attack leaves 2.
         defNumber -= atkNumber;
-        targets.GetComponent<CardData>().defNum = defNumber;
-        targets.GetComponent<CardData>().defValText.GetComponent<TextMesh>().text = defNumber.ToString();
-        if(targets.GetComponent<CardData>().isAlly) {
+        dmgTarget.GetComponent<CardData>().defNum = defNumber;
+        dmgTarget.GetComponent<CardData>().defValText.GetComponent<TextMesh>().text = defNumber.ToString();
+        if(dmgTarget.GetComponent<CardData>().isAlly) {
             audioData.Play();
         }
         else {
@@ -241,12 +241,12 @@ public class BattleManager : MonoBehaviour
         // lane search from picking it again.
         if (defNumber <= 0)
         {
-            targets.GetComponent<CardData>().isDead = true;
-            if (!targets.GetComponent<CardData>().isAlly)
+            dmgTarget.GetComponent<CardData>().isDead = true;
+            if (!dmgTarget.GetComponent<CardData>().isAlly)
             {
                 numberOfEnemy -= 1;
             }
-            else if(targets.GetComponent<CardData>().isAlly)
+            else if(dmgTarget.GetComponent<CardData>().isAlly)
             {
                 numberOfAlly -= 1;
             }

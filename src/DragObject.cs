@@ -61,23 +61,23 @@ public class DragObject : MonoBehaviour
     {
         isBeingHeld = false;
         gameObject.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -1);
-        // isleft holds the lane number 1–3. A release at x <= 0 gives lane 1 at x -1.5, x >= 3
+        // newLane holds the lane number 1–3. A release at x <= 0 gives lane 1 at x -1.5, x >= 3
         // gives lane 3 at 4.5, and anything between gives lane 2 at 1.5.
-        var isleft = 0;
+        var newLane = 0;
         if (gameObject.transform.position.x <= 0)
         {
             gameObject.transform.position = new Vector3(-1.5f, -1.988281f, -1);
-            isleft = 1;
+            newLane = 1;
         }
         else if (gameObject.transform.position.x >= 3)
         {
             gameObject.transform.position = new Vector3(4.5f, -1.988281f, -1);
-            isleft = 3;
+            newLane = 3;
         }
         else
         {
             gameObject.transform.position = new Vector3(1.5f, -1.988281f, -1);
-            isleft = 2;
+            newLane = 2;
         }
         // The lane before the move is kept so this card's buff can be updated from the lane it
         // left.
@@ -89,12 +89,12 @@ public class DragObject : MonoBehaviour
                 
                 // Only an ally in the target lane, and not in this card's own lane, is swapped.
                 // This card's lanePos changes only inside this swap.
-                if (card.GetComponent<CardData>().lanePos == isleft && card.GetComponent<CardData>().isAlly && card.GetComponent<CardData>().lanePos != gameObject.GetComponent<CardData>().lanePos)
+                if (card.GetComponent<CardData>().lanePos == newLane && card.GetComponent<CardData>().isAlly && card.GetComponent<CardData>().lanePos != gameObject.GetComponent<CardData>().lanePos)
                 {
                     card.transform.position = curPos;
                     int oldpos = card.GetComponent<CardData>().lanePos;
                     card.GetComponent<CardData>().lanePos = gameObject.GetComponent<CardData>().lanePos;
-                    gameObject.GetComponent<CardData>().lanePos = isleft;
+                    gameObject.GetComponent<CardData>().lanePos = newLane;
                     card.GetComponent<CardData>().updateLaneBuff(oldpos);
                     gameObject.GetComponent<CardData>().updateLaneBuff(currentlane);
                     break;
@@ -106,12 +106,12 @@ public class DragObject : MonoBehaviour
             // Same swap for boss fights, where the manager has a bossManager.
             foreach (GameObject card in enemyManager.GetComponent<bossManager>().prefab)
             {
-                if (card.GetComponent<CardData>().lanePos == isleft && card.GetComponent<CardData>().isAlly && card.GetComponent<CardData>().lanePos != gameObject.GetComponent<CardData>().lanePos)
+                if (card.GetComponent<CardData>().lanePos == newLane && card.GetComponent<CardData>().isAlly && card.GetComponent<CardData>().lanePos != gameObject.GetComponent<CardData>().lanePos)
                 {
                     card.transform.position = curPos;
                     int oldpos = card.GetComponent<CardData>().lanePos;
                     card.GetComponent<CardData>().lanePos = gameObject.GetComponent<CardData>().lanePos;
-                    gameObject.GetComponent<CardData>().lanePos = isleft;
+                    gameObject.GetComponent<CardData>().lanePos = newLane;
                     card.GetComponent<CardData>().updateLaneBuff(oldpos);
                     gameObject.GetComponent<CardData>().updateLaneBuff(currentlane);
                     break;

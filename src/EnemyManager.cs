@@ -42,14 +42,14 @@ public class EnemyManager : MonoBehaviour
     /// </summary>
     public static void enemyDecklvl1()
     {
-        int rando;
+        int deckIndex;
         if(roomcount < 6)
         {
-            rando = Random.Range(roomcount, roomcount + 3);
-        } else { rando = Random.Range(roomcount - 3, roomcount); }
+            deckIndex = Random.Range(roomcount, roomcount + 3);
+        } else { deckIndex = Random.Range(roomcount - 3, roomcount); }
         // This assigns the same list object, so the enemy deck shares its cards with the static
         // table.
-        PlayerManager.enemyDeck = EnemyDeckslvl1[rando];
+        PlayerManager.enemyDeck = EnemyDeckslvl1[deckIndex];
 
     }
 }

@@ -38,21 +38,21 @@ public class GetDropData : MonoBehaviour
         atkNum = playerDeckManager.GetComponent<importStatic>().enemyDeck[lanePos - 1].atkVal;
         defNum = playerDeckManager.GetComponent<importStatic>().enemyDeck[lanePos - 1].defVal;
         initNum = playerDeckManager.GetComponent<importStatic>().enemyDeck[lanePos - 1].initVal;
-        var rando = 0;
-        // rando is 1 for atk, 2 for def and 3 for init. A unique highest stat wins and ties pick
-        // at random among the tied stats. For example, 3,5,2 gives def and 6,3,6 gives atk or
-        // init.
-        if (atkNum > defNum && atkNum > initNum) { rando = 1; }
-        else if (defNum > atkNum && defNum > initNum) { rando = 2; }
-        else if (initNum > atkNum && initNum > defNum) { rando = 3; }
-        else if (atkNum == defNum && defNum == initNum) { rando = Random.Range(1, 4); }
-        else if (atkNum == defNum) { rando = Random.Range(1, 3); }
-        else if (defNum == initNum) { rando = Random.Range(2, 4); }
-        else if (atkNum == initNum) { if (Random.Range(1, 3) == 1) { rando = 1; } else { rando = 3; } }
+        var highestStat = 0;
+        // highestStat is 1 for atk, 2 for def and 3 for init. A unique highest stat wins and ties
+        // pick at random among the tied stats. For example, 3,5,2 gives def and 6,3,6 gives atk
+        // or init.
+        if (atkNum > defNum && atkNum > initNum) { highestStat = 1; }
+        else if (defNum > atkNum && defNum > initNum) { highestStat = 2; }
+        else if (initNum > atkNum && initNum > defNum) { highestStat = 3; }
+        else if (atkNum == defNum && defNum == initNum) { highestStat = Random.Range(1, 4); }
+        else if (atkNum == defNum) { highestStat = Random.Range(1, 3); }
+        else if (defNum == initNum) { highestStat = Random.Range(2, 4); }
+        else if (atkNum == initNum) { if (Random.Range(1, 3) == 1) { highestStat = 1; } else { highestStat = 3; } }
 
-        if (rando == 1) { cardName = "atk Increase"; }
-        else if (rando == 2) { cardName = "def Increase"; }
-        else if (rando == 3) { cardName = "init Increase"; }
+        if (highestStat == 1) { cardName = "atk Increase"; }
+        else if (highestStat == 2) { cardName = "def Increase"; }
+        else if (highestStat == 3) { cardName = "init Increase"; }
         else { cardName = "wut"; }
 
         GameObject valueText;

@@ -28,33 +28,33 @@ public class LootAllyData : MonoBehaviour
 
     void Start()
     {
-        var drop = 0;
+        var getSpriteIndex = 0;
         cardName = manager.GetComponent<GetMergeCards>().lootAlly.cardName;
         atkNum = manager.GetComponent<GetMergeCards>().lootAlly.atkVal;
         defNum = manager.GetComponent<GetMergeCards>().lootAlly.defVal;
         initNum = manager.GetComponent<GetMergeCards>().lootAlly.initVal;
-        // spriteList holds goblin at 0 and the eight skeleton types from skeletonOffset, so
+        // spriteList holds goblin at 0 and the eight skeleton types from firstAllySprite, so
         // skelebear is 1+6=7. Hobgoblin, Hound, Troll and Shaman sit at 9–12. Unknown names fall
         // back to the goblin sprite.
-        var skeletonOffset = 1;
+        var firstAllySprite = 1;
 
-        if (cardName == "goblin") { drop = 0; }
-        else if (cardName == "Hobgoblin") { drop = 9; }
-        else if (cardName == "Hound") { drop = 10; }
-        else if (cardName == "Troll") { drop = 11; }
-        else if (cardName == "Shaman") { drop = 12; }
-        else if (cardName == "skeleton") { drop = skeletonOffset; }
-        else if (cardName == "skelesword") { drop = skeletonOffset + 1; }
-        else if (cardName == "skeleshield") { drop = skeletonOffset + 2; }
-        else if (cardName == "skelestaff") { drop = skeletonOffset + 3; }
-        else if (cardName == "skull") { drop = skeletonOffset+ 4; }
-        else if (cardName == "skeledog") { drop = skeletonOffset + 5; }
-        else if (cardName == "skelebear") { drop = skeletonOffset + 6; }
-        else if (cardName == "skelebird") { drop = skeletonOffset + 7; }
-        else { drop = 0; }
+        if (cardName == "goblin") { getSpriteIndex = 0; }
+        else if (cardName == "Hobgoblin") { getSpriteIndex = 9; }
+        else if (cardName == "Hound") { getSpriteIndex = 10; }
+        else if (cardName == "Troll") { getSpriteIndex = 11; }
+        else if (cardName == "Shaman") { getSpriteIndex = 12; }
+        else if (cardName == "skeleton") { getSpriteIndex = firstAllySprite; }
+        else if (cardName == "skelesword") { getSpriteIndex = firstAllySprite + 1; }
+        else if (cardName == "skeleshield") { getSpriteIndex = firstAllySprite + 2; }
+        else if (cardName == "skelestaff") { getSpriteIndex = firstAllySprite + 3; }
+        else if (cardName == "skull") { getSpriteIndex = firstAllySprite+ 4; }
+        else if (cardName == "skeledog") { getSpriteIndex = firstAllySprite + 5; }
+        else if (cardName == "skelebear") { getSpriteIndex = firstAllySprite + 6; }
+        else if (cardName == "skelebird") { getSpriteIndex = firstAllySprite + 7; }
+        else { getSpriteIndex = 0; }
 
         // The sprite sits at z -3, behind the texts at -2.
-        spriteImage = Instantiate(manager.GetComponent<PlayerManager>().spriteList[drop], new Vector3(transform.position.x, transform.position.y, -3), Quaternion.identity);
+        spriteImage = Instantiate(manager.GetComponent<PlayerManager>().spriteList[getSpriteIndex], new Vector3(transform.position.x, transform.position.y, -3), Quaternion.identity);
         spriteImage.transform.parent = transform;
 
         

@@ -56,9 +56,9 @@ public class TributeManager : MonoBehaviour
         }
 
         //all buttons are made invisible and interactions are denied
-        foreach(GameObject theButtons in buttons)
+        foreach(GameObject button in buttons)
         {
-            theButtons.SetActive(false);
+            button.SetActive(false);
         }
         hasBought = true;
     }

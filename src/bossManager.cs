@@ -114,7 +114,7 @@ public class bossManager : MonoBehaviour
                 {
                     PlayerManager.stage = 0;
                     EnemyManager.roomcount = 0;
-                    if (!sfx) { win.Play(); sfx = true; StartCoroutine(goToLootScene()); }
+                    if (!sfx) { win.Play(); sfx = true; StartCoroutine(goToWinScene()); }
                 }
                 else
                 {
@@ -557,7 +557,7 @@ public class bossManager : MonoBehaviour
         onBattleStart = false;
     }
 
-    IEnumerator goToLootScene()
+    IEnumerator goToWinScene()
     {
         yield return new WaitForSeconds(2f);
         SceneManager.LoadScene("YouWin");
