@@ -55,9 +55,7 @@ public class GetDropData : MonoBehaviour
         else if (highestStat == 3) { cardName = "init Increase"; }
         else { cardName = "wut"; }
 
-        GameObject valueText;
-
-        valueText = Instantiate(ValTextPrefab, new Vector3(transform.position.x + 0.025f, transform.position.y + 1.058f, -2), Quaternion.identity);
+        GameObject valueText = Instantiate(ValTextPrefab, new Vector3(transform.position.x + 0.025f, transform.position.y + 1.058f, -2), Quaternion.identity);
         valueText.GetComponent<TextMesh>().text = cardName;
         var drop = 0;
         // dropList holds atk at index 0, def at 1 and init at 2. Any other name falls back to 0.
